@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class LogoAnimationAnimEvent : MonoBehaviour
+{
+    int randomRange;
+    int randomRangeInt;
+    int closeStateHash;
+    public Animator animator;
+    void Awake()
+    {
+       randomRangeInt = Animator.StringToHash("randomRange");
+       closeStateHash = Animator.StringToHash("Base Layer.MainMenuClosed");
+
+    }
+
+    public void PlayLogoSound()
+    {
+        SoundManager.Instance.SoundLogoPlay();
+    }
+    public void PlayRandomEyeLoopAnimations()
+    {   
+        if(Variables.isCrossPromoVisible)
+        {
+        // The upper bound is exclusive, so the value is 1 or 2.
+        randomRange = Random.Range(1, 3);
+            if (randomRange == 1)
+            {
+                animator.SetInteger(randomRangeInt, randomRange);
+            }
+            else if(randomRange == 2)
+            {
+                animator.SetInteger(randomRangeInt, randomRange);
+            }
+        } else
+        {
+            // Without cross promotion the eye loop is fixed to variant 2.
+            animator.SetInteger(randomRangeInt, 2);
+        }
+    }
+    public void CloseLogoMenu()
+    {
+        // The same state path as the cross-promotion menu close, played on this animator.
+        animator.Play(closeStateHash, -1, 0f);
+    }
+    public void PlayCrossPromoAnimation()
+    {
+            
+    }
+    public void EyeBlinkSound()
+    {
+        SoundManager.Instance.SoundEyeBlink();
+    }
+
+}
