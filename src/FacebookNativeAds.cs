@@ -52,6 +52,7 @@ public class FacebookNativeAds : MonoBehaviour
             // The first grandchild is shown only after the ad has loaded, so the panel never
             // displays empty text.
             gameObject.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+            Variables.isCrossPromoVisible = true;
         };
 
         nativeAd.NativeAdDidFailWithError = delegate (string error)

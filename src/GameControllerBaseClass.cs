@@ -122,10 +122,8 @@ public class GameControllerBaseClass : MonoBehaviour
     private void StartDownloadingNextLevel()
     {
         int levelIndex = int.Parse(SceneManager.GetActiveScene().name.Replace("Level ", string.Empty));
-        // The post-increment passes the current index, not the next one, because the value is read
-        // before levelIndex changes.
         if (levelIndex >= 5 && Variables.isInternetOn && GameObject.FindGameObjectWithTag("AssetsController") != null)
-            StartCoroutine(GameObject.FindGameObjectWithTag("AssetsController").GetComponent<AssetsController>().CheckAsset(false, Enums.TypeOfFilesForDownload.SCENE, levelIndex++));
+            StartCoroutine(GameObject.FindGameObjectWithTag("AssetsController").GetComponent<AssetsController>().CheckAsset(false, Enums.TypeOfFilesForDownload.SCENE, levelIndex + 1));
     }
 
     protected IEnumerator StartGameWrapper(float startGameTime)
@@ -863,13 +861,13 @@ public class GameControllerBaseClass : MonoBehaviour
     }
 
     /// <summary>
-    /// Same timer choice as StartGame, but without the language-test override.
+    /// Same timer choice as StartGame.
     /// </summary>
     protected void VideoForCoinsNo()
     {
         if (GeneralSettings.currentWorld == 0)
         {
-            if (GeneralSettings.currentLevel == 0 || GeneralSettings.currentLevel % 2 != 0)
+            if ((GeneralSettings.currentLevel == 0 || GeneralSettings.currentLevel % 2 != 0) && !Variables.testLanguagesStatic)
             {
                 StartCoroutine(Playtimer());
             }
@@ -878,7 +876,7 @@ public class GameControllerBaseClass : MonoBehaviour
                 StartCoroutine(CountdownTimer());
             }
         }
-        else if (GeneralSettings.world2CurrentLevel % 2 == 0)
+        else if (GeneralSettings.world2CurrentLevel % 2 == 0 && !Variables.testLanguagesStatic)
         {
             StartCoroutine(Playtimer());
         }

@@ -6,6 +6,7 @@ public class LogoAnimationAnimEvent : MonoBehaviour
     int randomRangeInt;
     int closeStateHash;
     public Animator animator;
+    public GameObject crossPromotion;
     void Awake()
     {
        randomRangeInt = Animator.StringToHash("randomRange");
@@ -44,7 +45,8 @@ public class LogoAnimationAnimEvent : MonoBehaviour
     }
     public void PlayCrossPromoAnimation()
     {
-            
+        // The panel's OnEnable loads the ad.
+        crossPromotion.SetActive(true);
     }
     public void EyeBlinkSound()
     {

@@ -27,8 +27,7 @@ public class ShowNextStarInfoAnimEvent : MonoBehaviour
 
     public void PlayStarParticles()
     {
-        // With isTutorial at 0, the first-world array is read even when currentWorld is 1.
-        if (GeneralSettings.isTutorial == 0 || GeneralSettings.currentWorld == 0)
+        if (GeneralSettings.currentWorld == 0)
         {
             switch (GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel])
             {

@@ -72,3 +72,19 @@ public class Bingo
     [HideInInspector]
     public int bingoStateHash;
 }
+/// <summary>
+/// The flags the scripts share across scenes. testLanguages is set in the inspector and copied to
+/// its static in Awake.
+/// </summary>
+public class Variables : MonoBehaviour
+{
+    public static bool startGame, pauseOn, isInternetOn, isCrossPromoVisible;
+    public static bool isZoomedIn, isZooming, isMovingZoomedImage;
+    public static bool testLanguagesStatic;
+    public bool testLanguages;
+
+    void Awake()
+    {
+        testLanguagesStatic = testLanguages;
+    }
+}
