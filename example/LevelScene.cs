@@ -32,7 +32,8 @@ public static class LevelScene
         Collider(Make("ButtonHint", root), new Vector3(8f, -4.6f, -1f), new Vector2(1f, 0.8f));
 
         GameObject game = Make("Game", root);
-        Collider(Make("Background", game), new Vector3(0f, 0f, 10f), new Vector2(40f, 40f));
+        // Centred between hidden objects, so a tap on the background's own position hits it.
+        Collider(Make("Background", game), new Vector3(0.9f, 0.9f, 10f), new Vector2(40f, 40f));
         GameObject level = Make("Level", game);
         LevelXGameXBaseClass round = Add<LevelXGameXBaseClass>(level, "Game " + sceneNumber);
         GameObject[] hiddenObjects = new GameObject[LanguageManager.SceneWords[sceneNumber - 1].Count];

@@ -44,8 +44,17 @@ namespace UnityEngine.UI
 
     public class Image : Behaviour
     {
-        public float fillAmount = 1f;
+        float fill = 1f;
         public Sprite sprite;
+
+        /// <summary>
+        /// Kept between 0 and 1, as the engine does.
+        /// </summary>
+        public float fillAmount
+        {
+            get => fill;
+            set => fill = Math.Clamp(value, 0f, 1f);
+        }
     }
 
     public class Button : Behaviour
