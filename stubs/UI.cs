@@ -63,6 +63,7 @@ namespace UnityEngine.UI
     }
 }
 
+// The scripts import these two namespaces without using them; a type each keeps them in being.
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();

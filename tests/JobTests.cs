@@ -68,7 +68,7 @@ public class JobTests
         Assert.Contains("[anim] " + found.name + " found", log);
         Assert.Contains(found.name == "HO2" ? "[sound] HO2 own sound" : "[sound] soundCorrect", log);
         Transform pivot = found.transform.Find("AnimationHolder/Pivot") ?? found.transform;
-        Assert.Equal(pivot.position.ToString(), controller.bingos.bingo.transform.position.ToString());
+        Assert.Equal(pivot.position, controller.bingos.bingo.transform.position);
         Assert.Equal("X1", controller.bingoMultiplierText.text);
         Assert.Equal(1, controller.numberOfHiddenObjects);
         Assert.Equal(10000, controller.pointsSum);
@@ -105,7 +105,9 @@ public class JobTests
         Round.FindNext();
         Round.Run("tap Background");
         GameObject marker = GameObject.FindGameObjectsWithTag("WrongAnswer").Single();
-        Assert.Equal("(0.90, 0.90, 20.00)", marker.transform.position.ToString());
+        Assert.Equal(0.9f, marker.transform.position.x, 3);
+        Assert.Equal(0.9f, marker.transform.position.y, 3);
+        Assert.Equal(20f, marker.transform.position.z);
         Assert.Contains("[sound] soundWrong", Round.Log.ToString());
         Assert.False(controller.combos.combo2x);
         Assert.Equal(0f, controller.combos.comboFull.fillAmount);
@@ -153,7 +155,7 @@ public class JobTests
         Assert.Equal(50, PlayerPrefs.GetInt("coins"));
         GameObject marker = GameObject.FindGameObjectsWithTag("Hint").Single();
         Transform pivot = first.transform.Find("AnimationHolder/Pivot") ?? first.transform;
-        Assert.Equal(pivot.position.ToString(), marker.transform.position.ToString());
+        Assert.Equal(pivot.position, marker.transform.position);
         Assert.False(controller.hints.btnHint.interactable);
         Round.Run("wait 1.4");
         Assert.Single(GameObject.FindGameObjectsWithTag("Hint"));
@@ -273,7 +275,7 @@ public class JobTests
         Round.Run("pinch 0.4");
         Assert.Equal(5f, camera.orthographicSize, 2);
         Assert.False(Variables.isZoomedIn);
-        Assert.Equal("(0.00, 0.00, -10.00)", camera.transform.position.ToString());
+        Assert.Equal(new Vector3(0f, 0f, -10f), camera.transform.position);
         Assert.Equal(0, Round.Controller.numberOfWrongAnswers);
     }
 

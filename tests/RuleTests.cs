@@ -159,7 +159,7 @@ public class RuleTests
         Assert.Equal(50, GeneralSettings.coins);
         Round.Run("wait 0.4");
         Assert.Equal(5f, Camera.main.orthographicSize);
-        Assert.Equal("(0.00, 0.00, -10.00)", Camera.main.transform.position.ToString());
+        Assert.Equal(new Vector3(0f, 0f, -10f), Camera.main.transform.position);
         Assert.False(Variables.isZoomedIn);
         Assert.Single(GameObject.FindGameObjectsWithTag("Hint"));
     }
