@@ -63,7 +63,7 @@ public class Player
         }
     }
 
-    public void Wait(float seconds)
+    void Wait(float seconds)
     {
         for (int i = (int)Math.Round(seconds / LevelScene.FrameTime); i > 0; i--)
             Engine.Step(LevelScene.FrameTime);
