@@ -13,6 +13,7 @@ using UnityEngine.UI;
 public static class LevelScene
 {
     public const float FrameTime = 0.05f;
+    public const float CameraSize = 5f;
 
     public static GameControllerBaseClass Load(int sceneNumber, bool testLanguages)
     {
@@ -27,6 +28,7 @@ public static class LevelScene
 
         Camera camera = Add<Camera>(root, "Main Camera");
         camera.gameObject.tag = "MainCamera";
+        camera.orthographicSize = CameraSize;
         camera.transform.position = new Vector3(0f, 0f, -10f);
         CameraZoom cameraZoom = camera.gameObject.AddComponent<CameraZoom>();
         Collider(Make("ButtonHint", root), new Vector3(8f, -4.6f, -1f), new Vector2(1f, 0.8f));

@@ -134,6 +134,14 @@ public class Player
         Console.WriteLine("clickable: " + string.Join(", ", controller.hiddenObjectsInThisGame.Where(h => h.GetComponent<Collider2D>().enabled)
             .Select(h => h.name + " " + h.GetComponent<HiddenObject>().translatedWord)));
         Console.WriteLine("hint: " + (controller.hints.hintOn ? "shown" : "none") + ", button " + (controller.hints.btnHint.interactable ? "on" : "off"));
+        Camera camera = Camera.main;
+        Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "view: {0:0.00}x at ({1:0.00}, {2:0.00})",
+            LevelScene.CameraSize / camera.orthographicSize, camera.transform.position.x, camera.transform.position.y));
+        GameObject crossPromotion = GameObject.Find("Content");
+        if (crossPromotion)
+            Console.WriteLine("cross promotion: " + crossPromotion.transform.Find("Title").GetComponent<Text>().text + " | "
+                + crossPromotion.transform.Find("CallToAction").GetComponent<Text>().text + " | cover "
+                + (crossPromotion.transform.Find("Cover").GetComponent<Image>().sprite ? "set" : "none"));
         if (!menus.highScoreMenu.activeSelf) return;
         HighScoreMenu highScore = controller.scripts.highScoreScript;
         Console.WriteLine("high score: " + string.Join(" | ", new[] { highScore.pointsWonText, highScore.coinsRewardText }

@@ -2,7 +2,6 @@ using System.Collections;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Keeps the downloadable level files in Application.persistentDataPath, fetched from
@@ -33,7 +32,5 @@ public class AssetsController : MonoBehaviour
             File.WriteAllBytes(path, request.downloadHandler.data);
             Debug.Log("Downloaded " + fileName);
         }
-        if (openLevel)
-            SceneManager.LoadScene("Level " + levelNumber);
     }
 }

@@ -7,10 +7,11 @@ using UnityEngine;
 /// </summary>
 public static class GeneralSettings
 {
-    // The word in the game-number and points keys that LevelXGameXBaseClass.Start names for each
-    // level index; index 9 of the first world has no keys.
-    static readonly string[] levelKeyNames = { "One", "Two", "Two", "Three", "Three", "Four", "Four", "Five", "Five", null };
-    static readonly string[] world2LevelKeyNames = { "Six", "Six", "Seven", "Seven", "Eight", "Eight", "Nine", "Nine", "Ten", "Ten" };
+    // The word in the keys that SetWinParameters writes for each level index. A time-attack slot's
+    // word ends in "TA": only its points are saved, and its game number stays 1. Index 9 of the
+    // first world has no keys.
+    static readonly string[] levelKeyNames = { "One", "Two", "TwoTA", "Three", "ThreeTA", "Four", "FourTA", "Five", "FiveTA", null };
+    static readonly string[] world2LevelKeyNames = { "Six", "SixTA", "Seven", "SevenTA", "Eight", "EightTA", "Nine", "NineTA", "Ten", "TenTA" };
 
     public static int currentWorld;
     public static int currentLevel = PlayerPrefs.GetInt("level");
@@ -19,10 +20,10 @@ public static class GeneralSettings
     public static int coinsForHint = 50;
     public static int coinsAddedOnEndOfLevel = 50;
     public static int pointsSum, world2PointsSum;
-    public static int[] gameNumberInLevel = Load(levelKeyNames, "level{0}GameNumber", 1);
-    public static int[] world2GameNumberInLevel = Load(world2LevelKeyNames, "level{0}GameNumber", 1);
-    public static int[] points = Load(levelKeyNames, "pointsInLevel{0}", 0);
-    public static int[] world2Points = Load(world2LevelKeyNames, "pointsInLevel{0}", 0);
+    public static int[] gameNumberInLevel = Load(levelKeyNames, "level{0}GameNumber", 1, false);
+    public static int[] world2GameNumberInLevel = Load(world2LevelKeyNames, "level{0}GameNumber", 1, false);
+    public static int[] points = Load(levelKeyNames, "pointsInLevel{0}", 0, true);
+    public static int[] world2Points = Load(world2LevelKeyNames, "pointsInLevel{0}", 0, true);
     public static int[] starsWonInLevel = new int[10];
     public static int[] world2StarsWonInLevel = new int[10];
     public static List<string> keysToRepeat = new List<string>();
@@ -31,11 +32,12 @@ public static class GeneralSettings
     public static List<string> keysToNotRepeatWorldTwo = new List<string>();
     public static string nativeAdPlacementID = string.Empty;
 
-    static int[] Load(string[] keyNames, string keyFormat, int defaultValue)
+    static int[] Load(string[] keyNames, string keyFormat, int defaultValue, bool savedForTimeAttack)
     {
         int[] values = new int[keyNames.Length];
         for (int i = 0; i < keyNames.Length; i++)
-            values[i] = keyNames[i] == null ? defaultValue : PlayerPrefs.GetInt(string.Format(keyFormat, keyNames[i]), defaultValue);
+            values[i] = keyNames[i] == null || (!savedForTimeAttack && keyNames[i].EndsWith("TA")) ? defaultValue
+                : PlayerPrefs.GetInt(string.Format(keyFormat, keyNames[i]), defaultValue);
         return values;
     }
 }

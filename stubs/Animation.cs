@@ -11,7 +11,8 @@ namespace UnityEngine
 
     /// <summary>
     /// Every state lasts one second: normalizedTime is 0 when a state is played or the object is
-    /// activated and grows by the frame time while the object is active.
+    /// activated and grows by the frame time while the object is active. An inactive one reports 0,
+    /// as the engine resets an animator whose object is deactivated.
     /// </summary>
     public class Animator : Behaviour
     {
@@ -38,7 +39,7 @@ namespace UnityEngine
 
         public void SetInteger(int id, int value) => Debug.Log("[anim] " + name + " " + Name(id) + " = " + value);
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = time };
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = gameObject.activeInHierarchy ? time : 0f };
 
         internal override void OnActivated() => time = 0f;
 

@@ -62,7 +62,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
-        public static float time;
         public static int frameCount;
     }
 

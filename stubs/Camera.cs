@@ -44,10 +44,7 @@ namespace UnityEngine
         }
     }
 
-    public class Collider2D : Behaviour
-    {
-        public Vector2 offset;
-    }
+    public class Collider2D : Behaviour { }
 
     public class BoxCollider2D : Collider2D
     {
@@ -55,7 +52,7 @@ namespace UnityEngine
 
         internal bool Contains(Vector2 p)
         {
-            Vector2 c = (Vector2)transform.position + offset;
+            Vector2 c = transform.position;
             return Mathf.Abs(p.x - c.x) <= size.x / 2f && Mathf.Abs(p.y - c.y) <= size.y / 2f;
         }
     }

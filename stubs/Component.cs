@@ -15,10 +15,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-
-        public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
-
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 
         internal virtual void OnActivated() { }

@@ -19,7 +19,6 @@ namespace UnityEngine
         public static void Step(float deltaTime)
         {
             Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
             Time.frameCount++;
             List<MonoBehaviour> behaviours = Objects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in behaviours)
@@ -42,7 +41,6 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject root in roots.ToArray()) Object.Destroy(root);
-            Time.time = 0f;
             Input.EndFrame();
             PlayerPrefs.Forget();
         }

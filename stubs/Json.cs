@@ -1,7 +1,6 @@
 // Stand-in for the MiniJSON reader that ships with the Facebook SDK: hands on to System.Text.Json
 // and returns objects as Dictionary<string, object>, arrays as List<object>, strings, long or
 // double numbers, bools and null.
-using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 

@@ -10,7 +10,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
         public Vector3 localPosition;
-        public Quaternion rotation = Quaternion.identity;
+        public Quaternion rotation;
 
         public Vector3 position
         {
@@ -19,8 +19,6 @@ namespace UnityEngine
         }
 
         public Transform parent => parentTransform;
-
-        public int childCount => children.Count;
 
         public Transform GetChild(int index) => children[index];
 

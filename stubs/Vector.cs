@@ -46,10 +46,5 @@ namespace UnityEngine
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
     }
 
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-
-        public static Quaternion identity => new Quaternion { w = 1f };
-    }
+    public struct Quaternion { }
 }

@@ -296,11 +296,11 @@ public class JobTests
         Assert.Null(GameObject.Find("FadeHolder"));
 
         Variables.isCrossPromoVisible = true;
-        Round.Run("send CrossPromotionEvents PlayEyeGoRightAnim", "send Logo PlayRandomEyeLoopAnimations", "send Logo PlayRandomEyeLoopAnimations",
-            "send Logo PlayRandomEyeLoopAnimations", "send Logo PlayRandomEyeLoopAnimations", "send Logo PlayRandomEyeLoopAnimations");
+        Round.Run("send CrossPromotionEvents PlayEyeGoRightAnim");
+        Round.Run(Enumerable.Repeat("send Logo PlayRandomEyeLoopAnimations", 30).ToArray());
         log = Round.Log.ToString();
         Assert.Contains("[anim] Logo Base Layer.EyeGoRightAnimation", log);
-        Assert.All(Regex.Matches(log, @"randomRange = (\d)").Skip(1), m => Assert.InRange(int.Parse(m.Groups[1].Value), 1, 2));
+        Assert.Equal(new[] { "1", "2" }, Regex.Matches(log, @"randomRange = (\d)").Skip(1).Select(m => m.Groups[1].Value).Distinct().OrderBy(v => v));
     }
 
     [Fact]

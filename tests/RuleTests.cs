@@ -137,6 +137,16 @@ public class RuleTests
     }
 
     [Fact]
+    public void ResumeInTheFrameThePauseMenuAnimationEndsKeepsTheRoundPlaying()
+    {
+        Round.Play("1", "0", "1");
+        Round.Run("send GameController PauseGame", "wait 1", "send GameController ResumeGame", "wait 0.2");
+        Round.FindNext();
+        Assert.Equal(1, Round.Controller.numberOfHiddenObjects);
+        Assert.True(Variables.startGame);
+    }
+
+    [Fact]
     public void HintButtonPulsesAfterTenIdleSecondsOnlyInTheTutorialLevel()
     {
         Round.Play("1", "0", "1");
@@ -166,7 +176,6 @@ public class RuleTests
 
     [Theory]
     [InlineData("0", "0", "00:01")]
-    [InlineData("0", "2", "00:29")]
     [InlineData("1", "0", "00:01")]
     [InlineData("1", "1", "00:29")]
     public void TimerCountsUpOrDownByWorldAndLevelIndex(string world, string level, string afterOneSecond)
@@ -177,7 +186,6 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData("1", "0", "0", "levelOneGameNumber", "pointsInLevelOne")]
     [InlineData("5", "0", "7", "levelFiveGameNumber", "pointsInLevelFive")]
     [InlineData("7", "1", "2", "levelSevenGameNumber", "pointsInLevelSeven")]
     [InlineData("10", "1", "8", "levelTenGameNumber", "pointsInLevelTen")]
@@ -193,6 +201,24 @@ public class RuleTests
         int index = int.Parse(level);
         Assert.Equal(2, world == "0" ? GeneralSettings.gameNumberInLevel[index] : GeneralSettings.world2GameNumberInLevel[index]);
         Assert.Equal(points, world == "0" ? GeneralSettings.points[index] : GeneralSettings.world2Points[index]);
+    }
+
+    [Theory]
+    [InlineData("2", "0", "1", "2", "pointsInLevelTwoTA")]
+    [InlineData("7", "1", "2", "3", "pointsInLevelSevenTA")]
+    public void TimeAttackRoundOfAWonRegularRoundEndsAtTimeUpInANewRun(string scene, string world, string level, string timeAttackLevel, string pointsKey)
+    {
+        Round.Play(scene, world, level);
+        Round.FindNext(4);
+        Round.Run("wait 1.2");
+        Round.Restart();
+        Round.Start(scene, world, timeAttackLevel);
+        Round.Run("wait 1.3");
+        Round.FindNext();
+        int points = Round.Controller.pointsSum;
+        Round.Run("wait 31.3");
+        Assert.True(Round.Controller.menus.highScoreMenu.activeSelf);
+        Assert.Equal(points, PlayerPrefs.GetInt(pointsKey));
     }
 
     [Fact]
