@@ -57,8 +57,9 @@ public class FacebookNativeAds : MonoBehaviour
 
         nativeAd.NativeAdDidFailWithError = delegate (string error)
         {
-            // On failure the ad is disposed and a fresh coroutine retries after the same delay,
-            // with no cap on attempts.
+            // On failure the ad is disposed and this coroutine gives way to a fresh one that
+            // retries after the same delay, with no cap on attempts.
+            StopCoroutine(uc);
             nativeAd.Dispose();
             uc = StartCoroutine(UpdateCorutine());
         };

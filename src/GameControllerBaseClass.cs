@@ -19,6 +19,7 @@ public class GameControllerBaseClass : MonoBehaviour
     protected int playTime;
     protected int minutes;
     protected int seconds;
+    int timerNumber;
     public Scripts scripts;
     public Items items;
     public Combos combos;
@@ -220,13 +221,16 @@ public class GameControllerBaseClass : MonoBehaviour
 
     /// <summary>
     /// Runs once per second while startGame is true. It exits on the first tick after a pause, so
-    /// resuming must start a new coroutine. Example: playTime 125 shows 02:05.
+    /// resuming must start a new coroutine, and on its next tick once a newer timer has started.
+    /// Example: playTime 125 shows 02:05.
     /// </summary>
     protected IEnumerator Playtimer()
     {
+        int number = ++timerNumber;
         while (Variables.startGame)
         {
             yield return new WaitForSeconds(1f);
+            if (number != timerNumber) yield break;
             playTime++;
             seconds = playTime % 60;
             minutes = (playTime / 60) % 60;
@@ -236,13 +240,16 @@ public class GameControllerBaseClass : MonoBehaviour
 
     /// <summary>
     /// Counts TimeInt down to 0, showing the freeze effect at 10 and 5 and a clock tick for 5..1.
-    /// At 0 it keeps replaying the end sound every second until startGame becomes false.
+    /// At 0 it keeps replaying the end sound every second until startGame becomes false. Like
+    /// Playtimer, it ends on its next tick once a newer timer has started.
     /// </summary>
     protected IEnumerator CountdownTimer()
     {
+        int number = ++timerNumber;
         while (Variables.startGame)
         {
             yield return new WaitForSeconds(1f);
+            if (number != timerNumber) yield break;
 
             if (TimeInt > 0)
             {

@@ -238,6 +238,8 @@ public class LanguageManager : MonoBehaviour
                         }
 
                     case SystemLanguage.Chinese:
+                    case SystemLanguage.ChineseSimplified:
+                    case SystemLanguage.ChineseTraditional:
                         {
                             choosenLanguage = "_zh";
                             break;
@@ -957,8 +959,10 @@ public class LanguageManager : MonoBehaviour
     /// </summary>
     static void ClearSceneWords()
     {
-        // The lists are emptied rather than recreated, so the references already held in
-        // SceneWords stay valid and show the refilled words.
+        // The lists are emptied rather than recreated, so the references already held elsewhere
+        // stay valid and show the refilled words. SceneWords is emptied too, as RefreshJSON adds
+        // the ten lists to it again.
+        SceneWords.Clear();
         Scene1Words.Clear();
         Scene2Words.Clear();
         Scene3Words.Clear();

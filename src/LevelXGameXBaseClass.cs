@@ -581,11 +581,11 @@ public class LevelXGameXBaseClass : MonoBehaviour
         }
 
 
-        // The first two shown keys become next round's repeats. The rest are appended to the
-        // not-repeat history, so a later game keeps excluding them.
+        // Outside language-test mode, the first two shown keys become next round's repeats. The
+        // rest are appended to the not-repeat history, so a later game keeps excluding them.
         if (GeneralSettings.currentWorld == 0)
         {
-            if (GeneralSettings.currentLevel == (int)level)
+            if (GeneralSettings.currentLevel == (int)level && !Variables.testLanguagesStatic)
             {
 
                 GeneralSettings.keysToRepeat = new List<string> { keys[0], keys[1] };
@@ -602,7 +602,7 @@ public class LevelXGameXBaseClass : MonoBehaviour
 
             }
         }
-        else if (GeneralSettings.currentWorld == 1 && GeneralSettings.world2CurrentLevel == (int)level)
+        else if (GeneralSettings.currentWorld == 1 && GeneralSettings.world2CurrentLevel == (int)level && !Variables.testLanguagesStatic)
         {
 
 

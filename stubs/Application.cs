@@ -9,8 +9,9 @@ namespace UnityEngine
 {
     public enum SystemLanguage
     {
-        Chinese, Danish, Dutch, English, Finnish, French, German, Greek, Indonesian, Italian, Japanese, Korean,
-        Norwegian, Polish, Portuguese, Russian, SerboCroatian, Spanish, Swedish, Thai, Turkish, Vietnamese, Unknown
+        Chinese, ChineseSimplified, ChineseTraditional, Danish, Dutch, English, Finnish, French, German, Greek,
+        Indonesian, Italian, Japanese, Korean, Norwegian, Polish, Portuguese, Russian, SerboCroatian, Spanish,
+        Swedish, Thai, Turkish, Vietnamese, Unknown
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -19,6 +20,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, SystemLanguage> languages = new Dictionary<string, SystemLanguage>
         {
+            ["zh_CN"] = SystemLanguage.ChineseSimplified, ["zh_TW"] = SystemLanguage.ChineseTraditional,
             ["zh"] = SystemLanguage.Chinese, ["da"] = SystemLanguage.Danish, ["nl"] = SystemLanguage.Dutch,
             ["en"] = SystemLanguage.English, ["fi"] = SystemLanguage.Finnish, ["fr"] = SystemLanguage.French,
             ["de"] = SystemLanguage.German, ["el"] = SystemLanguage.Greek, ["id"] = SystemLanguage.Indonesian,
@@ -35,8 +37,10 @@ namespace UnityEngine
         {
             get
             {
-                string code = (Environment.GetEnvironmentVariable("LANG") ?? "").Split('_', '.')[0];
-                return languages.TryGetValue(code, out SystemLanguage language) ? language : SystemLanguage.Unknown;
+                // A mobile device tells the two written forms of Chinese apart by region.
+                string locale = (Environment.GetEnvironmentVariable("LANG") ?? "").Split('.')[0];
+                return languages.TryGetValue(locale, out SystemLanguage language) || languages.TryGetValue(locale.Split('_')[0], out language)
+                    ? language : SystemLanguage.Unknown;
             }
         }
 

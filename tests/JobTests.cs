@@ -193,6 +193,11 @@ public class JobTests
         Round.Run("send GameController VideoForCoinsNoWrapper", "wait 1.05");
         Assert.True(controller.menus.gamePlayMenu.activeSelf);
         Assert.NotEqual(stopped, controller.timeText.text);
+
+        Round.Run("send GameController Hint", "wait 0.3", "send GameController VideoForCoinsNoWrapper");
+        TimeSpan resumed = TimeSpan.ParseExact(controller.timeText.text, @"mm\:ss", null);
+        Round.Run("wait 3.05");
+        Assert.Equal(resumed + TimeSpan.FromSeconds(3), TimeSpan.ParseExact(controller.timeText.text, @"mm\:ss", null));
     }
 
     [Fact]
@@ -318,6 +323,7 @@ public class JobTests
         Assert.Equal("TEST AD", ads.title.text);
         Assert.Equal("INSTALL NOW", ads.callToAction.text);
         Assert.NotNull(ads.coverImage.sprite);
+        Assert.Empty((System.Collections.IList)typeof(MonoBehaviour).GetField("coroutines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ads));
         Assert.True(ads.title.gameObject.activeInHierarchy);
         Assert.True(Variables.isCrossPromoVisible);
     }
@@ -381,5 +387,7 @@ public class JobTests
         Assert.Equal("49:59", Round.Controller.timeText.text);
         Assert.Equal(100, GeneralSettings.coins);
         Assert.Single(GameObject.FindGameObjectsWithTag("Hint"));
+        Assert.Empty(GeneralSettings.keysToRepeat);
+        Assert.Empty(GeneralSettings.keysToNotRepeat);
     }
 }

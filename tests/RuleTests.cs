@@ -23,6 +23,16 @@ public class RuleTests
         Assert.Equal(language, PlayerPrefs.GetString("choosenLanguage"));
     }
 
+    [Fact]
+    public void DeviceInSimplifiedOrTraditionalChineseChoosesTheChineseFile()
+    {
+        // Only the English and Thai files ship, so the choice is read before a scene needs the words.
+        Environment.SetEnvironmentVariable("LANG", "zh_TW.UTF-8");
+        Round.NewRun(null);
+        new GameObject("LanguageManager").AddComponent<LanguageManager>();
+        Assert.Equal("_zh", PlayerPrefs.GetString("choosenLanguage"));
+    }
+
     [Theory]
     [InlineData("_en")]
     [InlineData("_th")]
