@@ -758,10 +758,8 @@ public class GameControllerBaseClass : MonoBehaviour
     /// </summary>
     private void HintTheObject()
     {
-        int hiddenObjectsInThisGameLength = hiddenObjectsInThisGame.Length;
-
         if (hiddenObjectsInThisGame.Length == 0) return;
-        for (int i = 0; i < hiddenObjectsInThisGameLength; i++)
+        for (int i = 0; i < hiddenObjectsInThisGame.Length; i++)
         {
             if (hiddenObjectsInThisGame[i].GetComponent<Collider2D>().enabled)
             {

@@ -590,14 +590,13 @@ public class LevelXGameXBaseClass : MonoBehaviour
 
                 GeneralSettings.keysToRepeat = new List<string> { keys[0], keys[1] };
 
-                List<string> keysAux = keys;
                 for (int i = 0; i < GeneralSettings.keysToRepeat.Count; i++)
                 {
-                    keysAux.Remove(GeneralSettings.keysToRepeat[i]);
+                    keys.Remove(GeneralSettings.keysToRepeat[i]);
                 }
-                for (int i = 0; i < keysAux.Count; i++)
+                for (int i = 0; i < keys.Count; i++)
                 {
-                    GeneralSettings.keysToNotRepeat.Add(keysAux[i]);
+                    GeneralSettings.keysToNotRepeat.Add(keys[i]);
                 }
 
             }
@@ -611,15 +610,14 @@ public class LevelXGameXBaseClass : MonoBehaviour
             GeneralSettings.keysToRepeatWorldTwo = new List<string> { keysWorldTwo[0], keysWorldTwo[1] };
 
 
-            List<string> keysAux = keysWorldTwo;
             for (int i = 0; i < GeneralSettings.keysToRepeatWorldTwo.Count; i++)
             {
-                keysAux.Remove(GeneralSettings.keysToRepeatWorldTwo[i]);
+                keysWorldTwo.Remove(GeneralSettings.keysToRepeatWorldTwo[i]);
             }
 
-            for (int i = 0; i < keysAux.Count; i++)
+            for (int i = 0; i < keysWorldTwo.Count; i++)
             {
-                GeneralSettings.keysToNotRepeatWorldTwo.Add(keysAux[i]);
+                GeneralSettings.keysToNotRepeatWorldTwo.Add(keysWorldTwo[i]);
             }
 
         }
@@ -912,7 +910,7 @@ public class LevelXGameXBaseClass : MonoBehaviour
         // The delay leaves time for the last find animation and sound before the menus change.
         yield return new WaitForSeconds(1.1f);
 
-        transform.parent.transform.parent.gameObject.SetActive(false);
+        transform.parent.parent.gameObject.SetActive(false);
         gameController.menus.gamePlayMenu.SetActive(false);
         gameController.menuManager.ShowMenu(gameController.menus.highScoreMenu);
 
@@ -992,13 +990,13 @@ public class LevelXGameXBaseClass : MonoBehaviour
                     {
                         // An object with its own AudioSource in its children plays that sound. Any
                         // other object plays the shared correct-answer sound.
-                        if (result.gameObject.GetComponentInChildren(typeof(AudioSource)) == null)
+                        if (result.gameObject.GetComponentInChildren<AudioSource>() == null)
                         {
                             SoundManager.Instance.SoundCorrectPlay();
                         }
                         else
                         {
-                            (result.gameObject.GetComponentInChildren(typeof(AudioSource)) as AudioSource).Play();
+                            result.gameObject.GetComponentInChildren<AudioSource>().Play();
                         }
                     }
                     // A hit clears the wrong-answer count and removes any shown hint.
