@@ -593,7 +593,7 @@ public class GameControllerBaseClass : MonoBehaviour
     {
         if (combos.combo2x)
         {
-            combos.comboFull.fillAmount -= 0.33333334f * Time.deltaTime;
+            combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
             if (combos.comboFull.fillAmount <= 0.0f)
             {
                 combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
@@ -602,7 +602,7 @@ public class GameControllerBaseClass : MonoBehaviour
         else if (combos.combo3x)
         {
             combos.combo2x = false;
-            combos.comboFull.fillAmount -= 0.33333334f * Time.deltaTime;
+            combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
             if (combos.comboFull.fillAmount <= 0.0f)
             {
                 combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
@@ -611,7 +611,7 @@ public class GameControllerBaseClass : MonoBehaviour
         else if (combos.combo4x)
         {
             combos.combo2x = combos.combo3x = false;
-            combos.comboFull.fillAmount -= 0.33333334f * Time.deltaTime;
+            combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
             if (combos.comboFull.fillAmount <= 0.0f)
             {
                 combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
@@ -620,7 +620,7 @@ public class GameControllerBaseClass : MonoBehaviour
         else if (combos.combo5x)
         {
             combos.combo2x = combos.combo3x = combos.combo4x = false;
-            combos.comboFull.fillAmount -= 0.33333334f * Time.deltaTime;
+            combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
             if (combos.comboFull.fillAmount <= 0.0f)
             {
                 combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
@@ -629,7 +629,7 @@ public class GameControllerBaseClass : MonoBehaviour
         else if (combos.combo6x)
         {
             combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = false;
-            combos.comboFull.fillAmount -= 0.33333334f * Time.deltaTime;
+            combos.comboFull.fillAmount -= 1f / 3f * Time.deltaTime;
             if (combos.comboFull.fillAmount <= 0.0f)
             {
                 combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
