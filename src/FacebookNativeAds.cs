@@ -22,7 +22,7 @@ public class FacebookNativeAds : MonoBehaviour
 
     public Button callToActionButton;
 
-    private Coroutine uc;
+    private Coroutine updateCoroutine;
     #endregion
 
     #region Unity lifecycle
@@ -31,7 +31,7 @@ public class FacebookNativeAds : MonoBehaviour
     {
         // Restarted on every enable; the handle is kept so the load loop can stop itself once the
         // cover image arrives.
-        uc = StartCoroutine(UpdateCorutine());
+        updateCoroutine = StartCoroutine(UpdateCorutine());
     }
 
     IEnumerator UpdateCorutine()
@@ -59,9 +59,9 @@ public class FacebookNativeAds : MonoBehaviour
         {
             // On failure the ad is disposed and this coroutine gives way to a fresh one that
             // retries after the same delay, with no cap on attempts.
-            StopCoroutine(uc);
+            StopCoroutine(updateCoroutine);
             nativeAd.Dispose();
-            uc = StartCoroutine(UpdateCorutine());
+            updateCoroutine = StartCoroutine(UpdateCorutine());
         };
 
 
@@ -71,7 +71,7 @@ public class FacebookNativeAds : MonoBehaviour
         // Waits until the cover image download started in the load callback has produced a sprite.
         yield return new WaitUntil(() => nativeAd.CoverImage != null);
         coverImage.sprite = nativeAd.CoverImage;
-        StopCoroutine(uc);
+        StopCoroutine(updateCoroutine);
     }
 
     #endregion

@@ -203,7 +203,7 @@ public class GameControllerBaseClass : MonoBehaviour
 
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            PauseGameOnBackspace();
+            PauseGameOnEscape();
         }
     }
 
@@ -211,7 +211,7 @@ public class GameControllerBaseClass : MonoBehaviour
     /// Escape toggles pause. It only resumes when the game is stopped because of pause (pauseOn),
     /// not for other stops.
     /// </summary>
-    void PauseGameOnBackspace()
+    void PauseGameOnEscape()
     {
         if (Variables.startGame)
             PauseGame();

@@ -3,13 +3,13 @@ using UnityEngine;
 public class LogoAnimationAnimEvent : MonoBehaviour
 {
     int randomRange;
-    int randomRangeInt;
+    int randomRangeHash;
     int closeStateHash;
     public Animator animator;
     public GameObject crossPromotion;
     void Awake()
     {
-       randomRangeInt = Animator.StringToHash("randomRange");
+       randomRangeHash = Animator.StringToHash("randomRange");
        closeStateHash = Animator.StringToHash("Base Layer.MainMenuClosed");
 
     }
@@ -26,16 +26,16 @@ public class LogoAnimationAnimEvent : MonoBehaviour
         randomRange = Random.Range(1, 3);
             if (randomRange == 1)
             {
-                animator.SetInteger(randomRangeInt, randomRange);
+                animator.SetInteger(randomRangeHash, randomRange);
             }
             else if(randomRange == 2)
             {
-                animator.SetInteger(randomRangeInt, randomRange);
+                animator.SetInteger(randomRangeHash, randomRange);
             }
         } else
         {
             // Without cross promotion the eye loop is fixed to variant 2.
-            animator.SetInteger(randomRangeInt, 2);
+            animator.SetInteger(randomRangeHash, 2);
         }
     }
     public void CloseLogoMenu()
