@@ -12,7 +12,7 @@ using Xunit;
 public class JobTests
 {
     [Fact]
-    public void Job01_SavedLanguageWinsLoadsItsTextsAndWordsAndASecondManagerIsDestroyed()
+    public void SavedLanguageWinsLoadsItsTextsAndWordsAndASecondManagerIsDestroyed()
     {
         Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
         Round.NewRun("_th");
@@ -31,7 +31,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_StartSavesTheLevelResetsScoresSwitchesMusicThenShowsThreeWordsOfTheRound()
+    public void StartSavesTheLevelResetsScoresSwitchesMusicThenShowsThreeWordsOfTheRound()
     {
         Round.NewRun();
         GeneralSettings.pointsSum = 70000;
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_FindingAnObjectScoresItRefillsItsSlotAndClearsWrongTapsAndHint()
+    public void FindingAnObjectScoresItRefillsItsSlotAndClearsWrongTapsAndHint()
     {
         Round.Play("1", "0", "0");
         GameControllerBaseClass controller = Round.Controller;
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_ComboBarDrainsInAboutThreeSecondsAndTheMultiplierEnds()
+    public void ComboBarDrainsInAboutThreeSecondsAndTheMultiplierEnds()
     {
         Round.Play("1", "0", "1");
         Combos combos = Round.Controller.combos;
@@ -98,7 +98,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_WrongTapsMarkBreakTheComboAndFiveInARowOpenThePenaltyPause()
+    public void WrongTapsMarkBreakTheComboAndFiveInARowOpenThePenaltyPause()
     {
         Round.Play("1", "0", "1");
         GameControllerBaseClass controller = Round.Controller;
@@ -125,7 +125,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_TimeAttackCountsDownFromThirtyWithTicksFreezesAndTheEndSound()
+    public void TimeAttackCountsDownFromThirtyWithTicksFreezesAndTheEndSound()
     {
         Round.Play("7", "0", "2");
         Text time = Round.Controller.timeText;
@@ -145,7 +145,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_HintCostsFiftyCoinsMarksTheFirstClickableObjectAndClearsAfterASecondAndAHalf()
+    public void HintCostsFiftyCoinsMarksTheFirstClickableObjectAndClearsAfterASecondAndAHalf()
     {
         Round.Play("1", "0", "1");
         GameControllerBaseClass controller = Round.Controller;
@@ -165,7 +165,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_HintWithoutCoinsOffersTheVideoAndWatchingOrDecliningResumesTheRound()
+    public void HintWithoutCoinsOffersTheVideoAndWatchingOrDecliningResumesTheRound()
     {
         Round.Play("1", "0", "1");
         GameControllerBaseClass controller = Round.Controller;
@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_EscapePausesStopsTimerAndMusicHidesThePlayFieldAndEscapeResumes()
+    public void EscapePausesStopsTimerAndMusicHidesThePlayFieldAndEscapeResumes()
     {
         Round.Play("1", "0", "1");
         GameControllerBaseClass controller = Round.Controller;
@@ -225,7 +225,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_ReachingTheTargetSavesProgressAndOpensTheHighScoreMenu()
+    public void ReachingTheTargetSavesProgressAndOpensTheHighScoreMenu()
     {
         Round.Play("1", "0", "0");
         GameControllerBaseClass controller = Round.Controller;
@@ -240,7 +240,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_FinishSequenceShowsEachCardWithItsSoundStarsAndContinueButton()
+    public void FinishSequenceShowsEachCardWithItsSoundStarsAndContinueButton()
     {
         Round.Play("1", "0", "0");
         Round.FindNext(4);
@@ -266,7 +266,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_PinchZoomsOneFingerPansAndNeitherCountsAsATap()
+    public void PinchZoomsOneFingerPansAndNeitherCountsAsATap()
     {
         Round.Play("1", "0", "1");
         Camera camera = Camera.main;
@@ -285,7 +285,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_MenuAnimationEventsPlayTheirStatesAndSounds()
+    public void MenuAnimationEventsPlayTheirStatesAndSounds()
     {
         Round.Play("1", "0", "1");
         Round.Run("send Logo PlayLogoSound", "send Logo CloseLogoMenu", "send Logo PlayRandomEyeLoopAnimations", "send CrossPromotionEvents PlayEyeGoRightAnim",
@@ -309,7 +309,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_CrossPromotionPanelShowsTheLoadedAdInCapitalsAndRetriesAFailedLoad()
+    public void CrossPromotionPanelShowsTheLoadedAdInCapitalsAndRetriesAFailedLoad()
     {
         Round.Play("1", "0", "1");
         GeneralSettings.nativeAdPlacementID = "";
@@ -329,7 +329,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_FromLevelFiveTheNextLevelIsFetchedWhenMissingAndNothingOffline()
+    public void FromLevelFiveTheNextLevelIsFetchedWhenMissingAndNothingOffline()
     {
         string next = Path.Combine(Application.persistentDataPath, "scene6"), current = Path.Combine(Application.persistentDataPath, "scene5");
         File.Delete(next);
@@ -348,7 +348,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_ThaiTextsGetTheThaiFontAndTheWordsTheirGlyphAdjustment()
+    public void ThaiTextsGetTheThaiFontAndTheWordsTheirGlyphAdjustment()
     {
         Round.NewRun("_th");
         Round.Start("1", "0", "1");
@@ -363,7 +363,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_NewRunGoesOnFromSavedCoinsLevelGameNumberAndPoints()
+    public void NewRunGoesOnFromSavedCoinsLevelGameNumberAndPoints()
     {
         Round.Play("3", "0", "3");
         Round.FindNext(4);
@@ -379,7 +379,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_LanguageTestModeCountsDownFromThreeThousandSecondsWithFreeHintsAndEveryObject()
+    public void LanguageTestModeCountsDownFromThreeThousandSecondsWithFreeHintsAndEveryObject()
     {
         Round.Play("1", "0", "0", "--test-languages");
         Assert.Equal(43, Round.Size);
