@@ -70,7 +70,7 @@ namespace UnityEngine
             return (T)(object)GetComponentInChildren(typeof(T));
         }
 
-        public Component GetComponentInChildren(Type type)
+        Component GetComponentInChildren(Type type)
         {
             return components.FirstOrDefault(type.IsInstanceOfType)
                 ?? transform.children.Select(c => c.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c != null);
